@@ -1,0 +1,56 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Same as AltarinoAttivaNextLevel, but for level 4 and the key attivalevel4.3.
+/// </summary>
+[Serializable]
+public class AltarinoAttivaNextLevel2 : MonoBehaviour
+{
+	public GameObject goccia1;
+
+	public GameObject goccia2;
+
+	public GameObject goccia3;
+
+	public GameObject scriptattivalevel;
+
+	public int variabile2;
+
+	public AltarinoAttivaNextLevel2()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// A missing key reads as 0, and the comparison with null is always false.
+		if (!RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("attivalevel4.3"), null))
+		{
+			this.variabile2 = PlayerPrefs.GetInt("attivalevel4.3");
+			PlayerPrefs.SetInt("attivalevel4.3", this.variabile2);
+		}
+		else
+		{
+			PlayerPrefs.SetInt("attivalevel4.3", 0);
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		bool obj = true;
+		// The unlock requires the player plus all three placed drops visible.
+		if (other.gameObject.CompareTag("Player") && this.goccia1.renderer.enabled == obj && this.goccia2.renderer.enabled == obj && this.goccia3.renderer.enabled == obj)
+		{
+			// Component and property names are resolved by string at runtime, so renaming either
+			// breaks this silently.
+			object component = this.scriptattivalevel.GetComponent("ActivateLevels2");
+			RuntimeServices.SetProperty(component, "level4activate", true);
+			PlayerPrefs.SetInt("attivalevel4.3", 1);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

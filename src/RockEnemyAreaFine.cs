@@ -1,0 +1,54 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// End zone: while the player is here, the chase area is disabled so the rock enemy stops and
+/// idles.
+/// </summary>
+[Serializable]
+public class RockEnemyAreaFine : MonoBehaviour
+{
+	public GameObject rockenemy;
+
+	public GameObject rockenemyanimaz;
+
+	public GameObject enemyarea;
+
+	public bool booleano;
+
+	public RockEnemyAreaFine()
+	{
+	}
+
+	public virtual void OnTriggerStay(Collider otherObj)
+	{
+		if (otherObj.tag == "Player")
+		{
+			this.booleano = true;
+			// Disabling the area's collider keeps RockEnemyArea from re-enabling the chase through
+			// OnTriggerStay.
+			object component = this.enemyarea.GetComponent("BoxCollider");
+			RuntimeServices.SetProperty(component, "enabled", false);
+			object component2 = this.rockenemy.GetComponent("SmoothAvvicinamento");
+			RuntimeServices.SetProperty(component2, "enabled", false);
+			object component3 = this.rockenemy.GetComponent("SmoothLookAt");
+			RuntimeServices.SetProperty(component3, "enabled", false);
+			this.rockenemyanimaz.animation.Play("Idle");
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider otherObj)
+	{
+		if (otherObj.tag == "Player")
+		{
+			// Leaving restores the area trigger so the chase can start again.
+			object component = this.enemyarea.GetComponent("BoxCollider");
+			RuntimeServices.SetProperty(component, "enabled", true);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

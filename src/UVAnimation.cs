@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class UVAnimation : MonoBehaviour
+{
+    public float scrollSpeed = -0.5F;
+    public virtual void Update()
+    {
+        // Time.time is scaled, so scrolling stops while paused. After 10 s the offset is -5.
+        float offset = (Time.time * this.scrollSpeed);
+        ((Component)this).renderer.material.mainTextureOffset = new Vector2(Convert.ToSingle(0), offset);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class UVAnimationX : MonoBehaviour
+{
+    public float scrollSpeed = -0.5F;
+    public virtual void Update()
+    {
+        // Same as UVAnimation but scrolls along x. After 10 s the offset is -5.
+        float offset = (Time.time * this.scrollSpeed);
+        ((Component)this).renderer.material.mainTextureOffset = new Vector2(offset, Convert.ToSingle(0));
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
