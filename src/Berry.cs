@@ -41,8 +41,9 @@ public class Berry : MonoBehaviour
                 this.berrysound2.audio.Play();
             if (!(this.suonorandom <= 1F))
                 this.berrysound.audio.Play();
-            // The score is read back from the text mesh. Int32.Parse throws if the text is not a
-            // whole number, and the checked add throws on overflow.
+            // The score is read back from the text mesh, raised by one, written to the text and its
+            // shadow, and the score burst starts. Int32.Parse throws if the text is not a whole
+            // number, and the checked add throws on overflow.
             object testo = UnityScript.Lang.UnityRuntimeServices.GetProperty(this.punteggioscritta.GetComponent("TextMesh"), "text");
             if (!(testo is String))
                 testo = Boo.Lang.Runtime.RuntimeServices.Coerce(testo, typeof(String));
@@ -50,6 +51,9 @@ public class Berry : MonoBehaviour
             this.punteggio = Int32.Parse(this.punteggiostring);
             this.punteggio = checked(this.punteggio + 1);
             this.punteggiostring = this.punteggio.ToString();
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.punteggioscritta.GetComponent("TextMesh"), "text", this.punteggiostring);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.punteggioscrittaombra.GetComponent("TextMesh"), "text", this.punteggiostring);
+            this.punteggioparticles.particleEmitter.emit = true;
         }
     }
     

@@ -67,6 +67,68 @@ public class JobTests : Scene
 	}
 
 	[Fact]
+	public void J03_BerriesRaiseTheScoreAndFlyIntoTheBackpack()
+	{
+		GameObject backpack = Obj("Zainetto");
+		backpack.transform.localScale = new Vector3(0.0037f, 0.0037f, 0.0037f);
+		backpack.transform.position = new Vector3(0f, 0f, 8f);
+		Obj("ZainettoMoveTo").transform.position = new Vector3(0f, 4f, 0f);
+		GameObject backpackParticles = Obj("ZainettoParticles", typeof(ParticleEmitter));
+		TextMesh score = Obj("Punteggio").AddComponent<TextMesh>(), shadow = Obj("PunteggioOmbra").AddComponent<TextMesh>();
+		score.text = shadow.text = "0";
+		GameObject burst = Obj("PunteggioParticles", typeof(ParticleEmitter), typeof(PunteggioParticles));
+		burst.GetComponent<PunteggioParticles>().particlespunteggio = burst;
+		GameObject sound = Obj("SoundBacca", typeof(AudioSource)), sound2 = Obj("SoundBacca2", typeof(AudioSource));
+		GameObject[] berries = new GameObject[2];
+		for (int i = 0; i < 2; i++)
+		{
+			berries[i] = Obj("Bacca", typeof(BoxCollider), typeof(SmoothMoveToPoints));
+			berries[i].GetComponent<SmoothMoveToPoints>().enabled = false;
+			Berry script = berries[i].AddComponent<Berry>();
+			script.berry = berries[i];
+			script.berryparticle = Obj("BaccaParticles", typeof(ParticleEmitter));
+			script.punteggioscritta = score.gameObject;
+			script.punteggioscrittaombra = shadow.gameObject;
+			script.punteggioparticles = burst;
+		}
+		Collider player = Toucher("Player");
+
+		berries[0].SendMessage("OnTriggerEnter", Toucher("Enemy"));
+		Assert.Equal("0", score.text);
+		Assert.False(berries[0].GetComponent<SmoothMoveToPoints>().enabled);
+		Assert.Equal(0.0037f, backpack.transform.localScale.x);
+
+		berries[0].SendMessage("OnTriggerEnter", player);
+		Assert.Equal("1", score.text);
+		Assert.Equal("1", shadow.text);
+		Assert.True(sound.audio.isPlaying ^ sound2.audio.isPlaying);
+		Assert.True(burst.particleEmitter.emit && berries[0].GetComponent<Berry>().berryparticle.particleEmitter.emit);
+		Assert.True(berries[0].GetComponent<SmoothMoveToPoints>().enabled);
+		Assert.Null(berries[0].GetComponent("BoxCollider"));
+		Assert.Equal(0.0039f, backpack.transform.localScale.x, 6);
+		Assert.Equal(8f, backpack.transform.position.z);
+		Frames(1, 0.125f);
+		Assert.Equal(3f, berries[0].transform.position.y, 4);
+		Frames(1, 0.125f);
+		Assert.Equal(6f, berries[0].transform.position.z, 4);
+		Assert.Equal(0.96f, berries[0].transform.localScale.x, 4);
+		Frames(2, 0.125f);
+		Assert.False(burst.particleEmitter.emit);
+		Assert.True(berries[0] && !backpackParticles.particleEmitter.emit);
+		Frames(2, 0.125f);
+		Assert.False(berries[0]);
+		Assert.True(backpackParticles.particleEmitter.emit);
+
+		berries[1].SendMessage("OnTriggerEnter", player);
+		Assert.Equal("2", score.text);
+		Assert.Equal("2", shadow.text);
+		Assert.True(burst.particleEmitter.emit);
+		Assert.Equal(-0.00005f, backpack.transform.position.x, 7);
+		Frames(6, 0.125f);
+		Assert.False(berries[1]);
+	}
+
+	[Fact]
 	public void J04_BackpackPickupShowsTheCarriedBackpack()
 	{
 		GameObject pickup = Obj("Zaino");
@@ -169,6 +231,52 @@ public class JobTests : Scene
 	}
 
 	[Fact]
+	public void J08_AltarPlacesTheDropsFadesToWhiteAndLoadsTheLevel()
+	{
+		GameObject altar = Obj("Altarino", typeof(AudioSource), typeof(BoxCollider));
+		Altarino script = altar.AddComponent<Altarino>();
+		GameObject[] drops = new GameObject[3], followers = new GameObject[3], particles = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			drops[i] = Obj("Goccia", typeof(Renderer));
+			drops[i].renderer.enabled = false;
+			followers[i] = Obj("GocciaFollow", typeof(Renderer));
+			particles[i] = Obj("GocciaParticles", typeof(ParticleEmitter));
+		}
+		(script.goccia1, script.goccia2, script.goccia3) = (drops[0], drops[1], drops[2]);
+		(script.gocciafollow1, script.gocciafollow2, script.gocciafollow3) = (followers[0], followers[1], followers[2]);
+		(script.particles1, script.particles2, script.particles3) = (particles[0], particles[1], particles[2]);
+		GameObject dialog = Obj("DialogoYouMustCollect", typeof(Renderer));
+		GameObject overlay = Obj("Assolvenza", typeof(Renderer), typeof(BiancoAssolvenza));
+		overlay.renderer.enabled = overlay.GetComponent<BiancoAssolvenza>().enabled = false;
+		SetAlpha(overlay, 0f);
+		script.altarino = altar;
+		script.assolvenza = overlay;
+		script.numerolivello = 4;
+		script.lifeTime = 1f;
+		Collider player = Toucher("Player");
+
+		followers[2].renderer.enabled = false;
+		altar.SendMessage("OnTriggerEnter", player);
+		followers[2].renderer.enabled = true;
+		altar.SendMessage("OnTriggerEnter", Toucher("Enemy"));
+		Frames(8);
+		Assert.True(drops.All(d => !d.renderer.enabled) && dialog.renderer.enabled && !overlay.renderer.enabled);
+		Assert.Equal(0f, Alpha(overlay));
+		Assert.Equal(0, Application.loadedLevel);
+
+		altar.SendMessage("OnTriggerEnter", player);
+		Assert.True(drops.All(d => d.renderer.enabled) && followers.All(f => !f.renderer.enabled));
+		Assert.True(particles.All(p => p.particleEmitter.emit) && altar.audio.isPlaying);
+		Assert.True(!dialog.renderer.enabled && overlay.renderer.enabled);
+		Frames(3);
+		Assert.Equal(0.03f, Alpha(overlay), 4);
+		Assert.Equal(0, Application.loadedLevel);
+		Frames(1);
+		Assert.Equal(4, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void J09_AltarReminderFadesInHoldsFadesAndReplays()
 	{
 		GameObject dialog = Obj("DialogoYouMustCollect", typeof(Renderer));
@@ -193,6 +301,34 @@ public class JobTests : Scene
 		altar.SendMessage("OnTriggerEnter", Toucher("Player"));
 		Frames(1, 0.125f);
 		Assert.Equal(1.18f, Alpha(dialog), 3);
+	}
+
+	[Fact]
+	public void J10_AltarUnlocksTheNextLevelOnceTheDropsArePlaced()
+	{
+		GameObject[] drops = { Obj("Goccia1", typeof(Renderer)), Obj("Goccia2", typeof(Renderer)), Obj("Goccia3", typeof(Renderer)) };
+		ActivateLevels levels = Obj("ScriptAttivaLevel").AddComponent<ActivateLevels>();
+		GameObject altar = Obj("Altarino");
+		AltarinoAttivaNextLevel script = altar.AddComponent<AltarinoAttivaNextLevel>();
+		(script.goccia1, script.goccia2, script.goccia3) = (drops[0], drops[1], drops[2]);
+		script.scriptattivalevel = levels.gameObject;
+		Collider player = Toucher("Player");
+		Start();
+		Assert.True(PlayerPrefs.HasKey("attivalevel3.3"));
+		Assert.Equal(0, PlayerPrefs.GetInt("attivalevel3.3"));
+
+		drops[1].renderer.enabled = false;
+		altar.SendMessage("OnTriggerEnter", player);
+		drops[1].renderer.enabled = true;
+		altar.SendMessage("OnTriggerEnter", Toucher("Enemy"));
+		Assert.False(levels.level3activate);
+		Assert.Equal(0, PlayerPrefs.GetInt("attivalevel3.3"));
+
+		altar.SendMessage("OnTriggerEnter", player);
+		Assert.True(levels.level3activate);
+		Assert.Equal(1, PlayerPrefs.GetInt("attivalevel3.3"));
+		Start();
+		Assert.Equal(1, PlayerPrefs.GetInt("attivalevel3.3"));
 	}
 
 	[Fact]
@@ -336,6 +472,45 @@ public class JobTests : Scene
 		Assert.False(thrower.enabled || snowman.GetComponent<SmoothLookAt>().enabled);
 		Assert.Equal(0f, thrower.timer);
 		Assert.True(animation["Idle"].enabled && snowman3.animation.enabled && snowman4.animation.enabled);
+	}
+
+	[Fact]
+	public void J14_EnemyTouchKnocksThePlayerBackAndRespawnsThem()
+	{
+		GameObject woodle = Obj("Woodle", typeof(ThirdPersonController));
+		Animation animation = Clips(woodle, "Idle", "DieWoodle");
+		woodle.transform.position = new Vector3(5f, 0f, 5f);
+		GameObject particles = Obj("WoodleParticles", typeof(ParticleEmitter), typeof(Renderer));
+		particles.renderer.enabled = false;
+		GameObject ouch = Obj("ouchwoodle", typeof(AudioSource));
+		GameObject overlay = Obj("Assolvenza", typeof(Renderer), typeof(BiancoAssolvenza));
+		BiancoAssolvenza fade = overlay.GetComponent<BiancoAssolvenza>();
+		overlay.renderer.enabled = fade.enabled = false;
+		SetAlpha(overlay, 0f);
+		WoodleHit hit = woodle.AddComponent<WoodleHit>();
+		hit.woodle = woodle;
+		hit.woodleparticles = particles;
+		(hit.woodleposizionx, hit.woodleposiziony, hit.woodleposizionz) = (1f, 2f, 3f);
+		ThirdPersonController control = woodle.GetComponent<ThirdPersonController>();
+
+		woodle.SendMessage("OnTriggerEnter", Toucher("Bullet"));
+		Frames(1);
+		Assert.True(control.enabled && !overlay.renderer.enabled && !ouch.audio.isPlaying);
+		Assert.Equal(5f, woodle.transform.position.z);
+
+		woodle.SendMessage("OnTriggerEnter", Toucher("Enemy"));
+		Assert.True(ouch.audio.isPlaying && particles.particleEmitter.emit && particles.renderer.enabled);
+		Assert.True(overlay.renderer.enabled && fade.enabled);
+		Frames(1);
+		Assert.True(animation["DieWoodle"].enabled && !control.enabled);
+		Assert.Equal(3.8f, woodle.transform.position.z, 4);
+		Assert.Equal(0.4f, woodle.transform.position.y, 4);
+		Assert.Equal(0.01f, Alpha(overlay), 4);
+		Frames(3);
+		Assert.True(control.enabled && !particles.particleEmitter.emit && !particles.renderer.enabled);
+		Assert.True(!overlay.renderer.enabled && !fade.enabled);
+		Assert.Equal(0f, Alpha(overlay));
+		Assert.Equal(new[] { 1f, 2f, 3f }, new[] { woodle.transform.position.x, woodle.transform.position.y, woodle.transform.position.z });
 	}
 
 	[Fact]
