@@ -29,7 +29,7 @@ namespace UnityEngine
 			}
 			else if (obj is GameObject g)
 			{
-				foreach (GameObject o in GameObject.all.Where(o => o.transform.IsChildOf(g.transform)).ToArray())
+				foreach (GameObject o in g.WithChildren())
 				{
 					o.destroyed = true;
 					o.components.ForEach(k => k.destroyed = true);
@@ -127,9 +127,12 @@ namespace UnityEngine
 
 		public void SetActiveRecursively(bool state)
 		{
-			foreach (GameObject g in all.Where(g => g.transform.IsChildOf(transform)))
+			foreach (GameObject g in WithChildren())
 				g.activeSelf = state;
 		}
+
+		// This object and every object below it.
+		internal GameObject[] WithChildren() => all.Where(g => g.transform.IsChildOf(transform)).ToArray();
 
 		// Calls the method of that name on each of the object's behaviours that has it.
 		public void SendMessage(string methodName, object value = null)
