@@ -14,7 +14,7 @@ public class AltarinoDialogoYouMust : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((Component)other).gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player"))
             this.boolean1 = true;
     }
     
@@ -53,7 +53,7 @@ public class AltarinoDialogoYouMust : MonoBehaviour
                     this.dialogo.renderer.material.color = coloreOut;
                     if (!(this.timer2 < 7.2F))
                     {
-                        this.timer2 = Convert.ToSingle(0);
+                        this.timer2 = 0F;
                         this.boolean1 = false;
                         this.assolvenza = 0;
                     }

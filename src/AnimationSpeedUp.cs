@@ -20,7 +20,7 @@ public class AnimationSpeedUp : MonoBehaviour
 	public virtual void Update()
 	{
 		// Integer speed only, so fractional rates need AnimationSpeedUp2.
-		this.nemico.animation[this.tipoanimazione].speed = (float)this.velocitaanimaz;
+		this.nemico.animation[this.tipoanimazione].speed = this.velocitaanimaz;
 	}
 
 	public virtual void Main()

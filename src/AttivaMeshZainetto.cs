@@ -11,7 +11,7 @@ public class AttivaMeshZainetto : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((Component)other).gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player"))
         {
             GameObject.Destroy(this.zainetto);
             this.zainettoattivamesh.renderer.enabled = true;

@@ -19,14 +19,14 @@ public class Berry : MonoBehaviour
     public float timer;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if (((Component)otherObj).tag == "Player")
+        if (otherObj.tag == "Player")
         {
             this.zaino = GameObject.Find("Zainetto");
             // Each berry grows the backpack by 0.0002 per axis. Once its world x scale reaches
             // 0.004, it also moves -0.00005 on local x and z.
             this.zaino.transform.localScale = (this.zaino.transform.localScale + new Vector3(0.0002F, 0.0002F, 0.0002F));
             if (!(this.zaino.transform.lossyScale.x < 0.004F))
-                this.zaino.transform.localPosition = (this.zaino.transform.localPosition + new Vector3(-5E-05F, Convert.ToSingle(0), -5E-05F));
+                this.zaino.transform.localPosition = (this.zaino.transform.localPosition + new Vector3(-5E-05F, 0F, -5E-05F));
             // The berry starts flying toward the backpack. Removing its BoxCollider stops it from
             // triggering again while it moves.
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.berry.GetComponent("SmoothMoveToPoints"), "enabled", true);
@@ -34,7 +34,7 @@ public class Berry : MonoBehaviour
             this.berryparticle.particleEmitter.emit = true;
             // The float is in the range 0 to 2. Values up to 1 play SoundBacca2 and values above 1
             // play SoundBacca, so exactly one sound plays.
-            this.suonorandom = UnityEngine.Random.Range(Convert.ToSingle(0), 2F);
+            this.suonorandom = UnityEngine.Random.Range(0F, 2F);
             this.berrysound2 = GameObject.Find("SoundBacca2");
             this.berrysound = GameObject.Find("SoundBacca");
             if (!(this.suonorandom > 1F))
@@ -75,6 +75,6 @@ public class Berry : MonoBehaviour
     
     public virtual void Main()
     {
-        this.punteggio = Convert.ToInt32(0);
+        this.punteggio = 0;
     }
 }

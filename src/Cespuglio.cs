@@ -14,7 +14,7 @@ public class Cespuglio : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if (((Component)otherObj).tag == "Player")
+        if (otherObj.tag == "Player")
         {
             this.collisione = true;
             this.cespuglio.animation.Play("Cespuglio");
@@ -36,7 +36,7 @@ public class Cespuglio : MonoBehaviour
             {
                 this.particlescespuglio.particleEmitter.emit = false;
                 this.particlescespuglio.renderer.enabled = false;
-                this.timer = Convert.ToSingle(0);
+                this.timer = 0F;
             }
         }
     }

@@ -14,7 +14,7 @@ public class FogliaArmaPrendi : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((Component)other).gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player"))
         {
             GameObject.Destroy(this.fogliaarma);
             this.fogliaarmainmano.renderer.enabled = true;

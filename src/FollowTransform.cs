@@ -9,7 +9,7 @@ public class FollowTransform : MonoBehaviour
     public virtual void Start()
     {
         // Cached once; Unity runs Start before the first Update.
-        this.thisTransform = ((Component)this).transform;
+        this.thisTransform = this.transform;
     }
     
     public virtual void Update()

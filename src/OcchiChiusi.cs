@@ -21,8 +21,8 @@ public class OcchiChiusi : MonoBehaviour
             this.timer2 += Time.deltaTime;
             if (!(this.timer2 < this.lifeTime2))
             {
-                this.timer = Convert.ToSingle(0);
-                this.timer2 = Convert.ToSingle(0);
+                this.timer = 0F;
+                this.timer2 = 0F;
             }
         }
         // When timer equals lifeTime exactly, both branches run in the same frame and the open

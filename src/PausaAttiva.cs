@@ -17,10 +17,10 @@ public class PausaAttiva : MonoBehaviour
         if (this.attiva == vero)
         {
             this.attiva = false;
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("Pausa"), "enabled", true);
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("PausaDisattiva"), "enabled", true);
-            Time.timeScale = Convert.ToSingle(0);
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("PausaAttiva"), "enabled", false);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("Pausa"), "enabled", true);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("PausaDisattiva"), "enabled", true);
+            Time.timeScale = 0F;
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("PausaAttiva"), "enabled", false);
         }
     }
     

@@ -25,10 +25,10 @@ public class PausaDisattiva : MonoBehaviour
         if (this.attiva == vero)
         {
             this.attiva = false;
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("Pausa"), "enabled", false);
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("PausaAttiva"), "enabled", true);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("Pausa"), "enabled", false);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("PausaAttiva"), "enabled", true);
             Time.timeScale = 1F;
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(((Component)this).camera.GetComponent("PausaDisattiva"), "enabled", false);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("PausaDisattiva"), "enabled", false);
         }
     }
     

@@ -39,7 +39,7 @@ public class PolvereAttack : MonoBehaviour
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonoattack.GetComponent("AudioSource"), "enabled", false);
             // The timer resets only while the clip is not playing, so each new play gets a fresh
             // 0.5 s.
-            this.timer = Convert.ToSingle(0);
+            this.timer = 0F;
         }
     }
     

@@ -28,7 +28,7 @@ public class PolvereJump : MonoBehaviour
                 // A new pick happens only while timer is at most 0.021 s. At 60 fps that is only
                 // the first frame.
                 if (!(this.timer > 0.021F))
-                    this.suonorandom = UnityEngine.Random.Range(Convert.ToSingle(0), 2F);
+                    this.suonorandom = UnityEngine.Random.Range(0F, 2F);
                 // Picks up to 1 enable suonojump and picks above 1 enable suonojump2. Both stay
                 // enabled for the rest of the 0.5 s.
                 if (!(this.suonorandom > 1F) && this.suonorandomboolean == attivo)
@@ -53,7 +53,7 @@ public class PolvereJump : MonoBehaviour
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.woodle.GetComponent("TrailRenderer"), "enabled", false);
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonojump.GetComponent("AudioSource"), "enabled", false);
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonojump2.GetComponent("AudioSource"), "enabled", false);
-            this.timer = Convert.ToSingle(0);
+            this.timer = 0F;
         }
     }
     

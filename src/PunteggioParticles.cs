@@ -17,7 +17,7 @@ public class PunteggioParticles : MonoBehaviour
             if (!(this.timerberry < this.lifeTimeBerry))
             {
                 this.particlespunteggio.particleEmitter.emit = false;
-                this.timerberry = Convert.ToSingle(0);
+                this.timerberry = 0F;
             }
         }
     }

@@ -20,17 +20,17 @@ public class Shoot : MonoBehaviour
         if (!(this.timer < this.lifeTime))
             if (Input.GetButton("Attacco") || Input.GetButton("PadB"))
             {
-                Rigidbody proiettile = ((Rigidbody)UnityEngine.Object.Instantiate(this.projectile, ((Component)this).transform.position, ((Component)this).transform.rotation));
-                proiettile.velocity = ((Component)this).transform.TransformDirection(new Vector3(Convert.ToSingle(0), Convert.ToSingle(0), Convert.ToSingle(this.speed)));
-                UnityEngine.Object.Destroy(((Component)proiettile).gameObject, this.destroybullet);
-                this.timer = Convert.ToSingle(0);
+                Rigidbody proiettile = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile, this.transform.position, this.transform.rotation);
+                proiettile.velocity = this.transform.TransformDirection(new Vector3(0F, 0F, this.speed));
+                UnityEngine.Object.Destroy(proiettile.gameObject, this.destroybullet);
+                this.timer = 0F;
             }
         // The attack clip plays at double speed for 0.5 s after each shot. It does not play at
         // start because the timer begins at 1.
         if (!(this.timer > this.lifeTime))
         {
             this.woodle.animation.Play("Attack", PlayMode.StopAll);
-            this.woodle.animation["Attack"].speed = Convert.ToSingle(2);
+            this.woodle.animation["Attack"].speed = 2F;
         }
     }
     

@@ -30,10 +30,10 @@ public class SmoothAvvicinamento : MonoBehaviour
 	public virtual void Update()
 	{
 		this.timer += Time.deltaTime;
-		this.nemico = base.gameObject;
+		this.nemico = this.gameObject;
 		// Lerp by deltaTime*6 covers about 10% of the gap per frame at 60 fps, so the approach
 		// eases in.
-		this.transform.position = Vector3.Lerp(this.transform.position, this.woodle.transform.position, Time.deltaTime * (float)this.liftSpeed);
+		this.transform.position = Vector3.Lerp(this.transform.position, this.woodle.transform.position, Time.deltaTime * this.liftSpeed);
 		this.nemicoanimazcorsa.animation.Play("Run");
 		Vector3 position = this.nemico.transform.position;
 		position.y = this.ylock;

@@ -15,16 +15,16 @@ public class SmoothMoveToPoints : MonoBehaviour
         if (!(this.timer >= this.lifeTime))
         {
             this.target = GameObject.Find("ZainettoMoveTo");
-            ((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, this.target.transform.position, (Time.deltaTime * this.liftSpeed));
+            this.transform.position = Vector3.Lerp(this.transform.position, this.target.transform.position, (Time.deltaTime * this.liftSpeed));
         }
         // The Lerp factor is deltaTime * 6. At 60 fps that covers 10% of the remaining distance
         // each frame.
         if (!(this.timer < this.lifeTime))
         {
             this.target = GameObject.Find("Zainetto");
-            ((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, this.target.transform.position, (Time.deltaTime * this.liftSpeed));
+            this.transform.position = Vector3.Lerp(this.transform.position, this.target.transform.position, (Time.deltaTime * this.liftSpeed));
         }
-        this.bacca = ((Component)this).gameObject;
+        this.bacca = this.gameObject;
         // Shrinks 0.02 per axis every frame, whatever the frame rate. A scale of 1 reaches 0 after
         // 50 frames.
         this.bacca.transform.localScale = (this.bacca.transform.localScale - new Vector3(0.02F, 0.02F, 0.02F));

@@ -9,12 +9,12 @@ public class TriggerFunivia : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        ((Component)other).transform.parent = ((Component)this).gameObject.transform;
+        other.transform.parent = this.gameObject.transform;
     }
     
     public virtual void OnTriggerExit(Collider other)
     {
-        ((Component)other).transform.parent = ((Transform)null);
+        other.transform.parent = null;
     }
     
     public virtual void Main()

@@ -8,7 +8,7 @@ public class UVAnimation : MonoBehaviour
     {
         // Time.time is scaled, so scrolling stops while paused. After 10 s the offset is -5.
         float offset = (Time.time * this.scrollSpeed);
-        ((Component)this).renderer.material.mainTextureOffset = new Vector2(Convert.ToSingle(0), offset);
+        this.renderer.material.mainTextureOffset = new Vector2(0F, offset);
     }
     
     public virtual void Main()

@@ -8,7 +8,7 @@ public class UVAnimationX : MonoBehaviour
     {
         // Same as UVAnimation but scrolls along x. After 10 s the offset is -5.
         float offset = (Time.time * this.scrollSpeed);
-        ((Component)this).renderer.material.mainTextureOffset = new Vector2(offset, Convert.ToSingle(0));
+        this.renderer.material.mainTextureOffset = new Vector2(offset, 0F);
     }
     
     public virtual void Main()

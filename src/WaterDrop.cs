@@ -14,7 +14,7 @@ public class WaterDrop : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if (((Component)otherObj).tag == "Player")
+        if (otherObj.tag == "Player")
         {
             GameObject.Destroy(this.waterdrop);
             this.particles.particleEmitter.emit = true;
