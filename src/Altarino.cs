@@ -50,17 +50,15 @@ public class Altarino : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool obj = true;
 		if (other.gameObject.CompareTag("Player"))
 		{
 			this.boolean1 = true;
 			// The visible follower renderers are the only record of which drops were collected.
-			if (this.gocciafollow1.renderer.enabled == obj && this.gocciafollow2.renderer.enabled == obj && this.gocciafollow3.renderer.enabled == obj)
+			if (this.gocciafollow1.renderer.enabled && this.gocciafollow2.renderer.enabled && this.gocciafollow3.renderer.enabled)
 			{
 				this.boolean2 = true;
 				this.assolvenza.renderer.enabled = true;
-				object component = this.assolvenza.GetComponent("BiancoAssolvenza");
-				RuntimeServices.SetProperty(component, "enabled", true);
+				RuntimeServices.SetProperty(this.assolvenza.GetComponent("BiancoAssolvenza"), "enabled", true);
 				// DialogoYouMustCollect is found by name and hidden once the requirement is met.
 				this.altarinodialogoyoumust = GameObject.Find("DialogoYouMustCollect");
 				this.altarinodialogoyoumust.renderer.enabled = false;
@@ -82,8 +80,7 @@ public class Altarino : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.boolean2 == obj)
+		if (this.boolean2)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

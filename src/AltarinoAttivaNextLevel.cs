@@ -41,12 +41,10 @@ public class AltarinoAttivaNextLevel : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool obj = true;
 		// The unlock depends on the goccia renderers, which Altarino enables.
-		if (other.gameObject.CompareTag("Player") && this.goccia1.renderer.enabled == obj && this.goccia2.renderer.enabled == obj && this.goccia3.renderer.enabled == obj)
+		if (other.gameObject.CompareTag("Player") && this.goccia1.renderer.enabled && this.goccia2.renderer.enabled && this.goccia3.renderer.enabled)
 		{
-			object component = this.scriptattivalevel.GetComponent("ActivateLevels");
-			RuntimeServices.SetProperty(component, "level3activate", true);
+			RuntimeServices.SetProperty(this.scriptattivalevel.GetComponent("ActivateLevels"), "level3activate", true);
 			PlayerPrefs.SetInt("attivalevel3.3", 1);
 		}
 	}

@@ -38,14 +38,12 @@ public class AltarinoAttivaNextLevel4 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool obj = true;
 		// The unlock requires the player plus all three placed drops visible.
-		if (other.gameObject.CompareTag("Player") && this.goccia1.renderer.enabled == obj && this.goccia2.renderer.enabled == obj && this.goccia3.renderer.enabled == obj)
+		if (other.gameObject.CompareTag("Player") && this.goccia1.renderer.enabled && this.goccia2.renderer.enabled && this.goccia3.renderer.enabled)
 		{
 			// Component and property names are resolved by string at runtime, so renaming either
 			// breaks this silently.
-			object component = this.scriptattivalevel.GetComponent("ActivateLevels4");
-			RuntimeServices.SetProperty(component, "level6activate", true);
+			RuntimeServices.SetProperty(this.scriptattivalevel.GetComponent("ActivateLevels4"), "level6activate", true);
 			PlayerPrefs.SetInt("attivalevel6.3", 1);
 		}
 	}

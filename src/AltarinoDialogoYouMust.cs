@@ -20,20 +20,15 @@ public class AltarinoDialogoYouMust : MonoBehaviour
     
     public virtual void Update()
     {
-        bool attivo = true;
-        if (this.boolean1 == attivo)
+        if (this.boolean1)
         {
             this.dialogo = GameObject.Find("DialogoYouMustCollect");
-            float alfaIn;
-            Color coloreIn;
-            float alfaOut;
-            Color coloreOut;
             // Fade-in adds 0.02 alpha per frame for up to 61 frames, so its speed depends on the
             // frame rate.
             if (this.assolvenza <= 60)
             {
-                alfaIn = (this.dialogo.renderer.material.color.a + 0.02F);
-                coloreIn = this.dialogo.renderer.material.color;
+                float alfaIn = (this.dialogo.renderer.material.color.a + 0.02F);
+                Color coloreIn = this.dialogo.renderer.material.color;
                 coloreIn.a = alfaIn;
                 this.dialogo.renderer.material.color = coloreIn;
                 this.assolvenza = checked(this.assolvenza + 1);
@@ -47,8 +42,8 @@ public class AltarinoDialogoYouMust : MonoBehaviour
                 // the next touch replays the dialogue.
                 if (!(this.timer2 < this.lifeTime2))
                 {
-                    alfaOut = (this.dialogo.renderer.material.color.a - 0.02F);
-                    coloreOut = this.dialogo.renderer.material.color;
+                    float alfaOut = (this.dialogo.renderer.material.color.a - 0.02F);
+                    Color coloreOut = this.dialogo.renderer.material.color;
                     coloreOut.a = alfaOut;
                     this.dialogo.renderer.material.color = coloreOut;
                     if (!(this.timer2 < 7.2F))

@@ -26,10 +26,9 @@ public class Cespuglio : MonoBehaviour
     
     public virtual void Update()
     {
-        bool attivo = true;
         // After lifeTime (1 s), emission stops and the particles hide. A touch while they are
         // active does not restart the timer.
-        if (this.particlescespuglio.renderer.enabled == attivo)
+        if (this.particlescespuglio.renderer.enabled)
         {
             this.timer += Time.deltaTime;
             if (!(this.timer < this.lifeTime))

@@ -32,8 +32,7 @@ public class CubBoyWhyHit : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			// Alpha rises by 0.01 per frame, not per second, so the fade speed depends on frame

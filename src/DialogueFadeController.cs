@@ -17,7 +17,7 @@ public class DialogueFadeController : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-		if(terraparticles.renderer.enabled == true)
+		if(terraparticles.renderer.enabled)
    		{
 	   		timer+= UnityEngine.Time.deltaTime;
 	

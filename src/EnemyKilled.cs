@@ -35,8 +35,7 @@ public class EnemyKilled : MonoBehaviour
 			this.enemy.animation.Play("Die");
 			this.particellarenemico.particleEmitter.emit = true;
 			// The collider is disabled so later triggers stop and the sound plays only once.
-			object component = this.boxcolliderenemy.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", false);
+			RuntimeServices.SetProperty(this.boxcolliderenemy.GetComponent("BoxCollider"), "enabled", false);
 			this.boxcolliderenemy.audio.Play();
 			this.colpito = true;
 		}
@@ -44,8 +43,7 @@ public class EnemyKilled : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

@@ -35,8 +35,7 @@ public class EnemyKilledMigliore : MonoBehaviour
 			this.enemy.animation.Play("Die");
 			this.particellarenemico.particleEmitter.emit = true;
 			// Disabling the collider stops repeat hits from replaying the sound.
-			object component = this.boxcolliderenemy.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", false);
+			RuntimeServices.SetProperty(this.boxcolliderenemy.GetComponent("BoxCollider"), "enabled", false);
 			this.boxcolliderenemy.audio.Play();
 			this.colpito = true;
 		}
@@ -44,8 +43,7 @@ public class EnemyKilledMigliore : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

@@ -37,14 +37,11 @@ public class EnemyKilledRockEnemy : MonoBehaviour
 		{
 			// The area trigger and the SmoothAvvicinamento script are disabled first, so
 			// RockEnemyArea cannot turn the chase back on while the death animation plays.
-			object component = this.rockenemyarea.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", false);
-			object component2 = this.rockenemyavvicinamento.GetComponent("SmoothAvvicinamento");
-			RuntimeServices.SetProperty(component2, "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemyarea.GetComponent("BoxCollider"), "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemyavvicinamento.GetComponent("SmoothAvvicinamento"), "enabled", false);
 			this.enemy.animation.Play("Die");
 			this.particellarenemico.particleEmitter.emit = true;
-			object component3 = this.boxcolliderenemy.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component3, "enabled", false);
+			RuntimeServices.SetProperty(this.boxcolliderenemy.GetComponent("BoxCollider"), "enabled", false);
 			this.boxcolliderenemy.audio.Play();
 			this.colpito = true;
 		}
@@ -52,8 +49,7 @@ public class EnemyKilledRockEnemy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

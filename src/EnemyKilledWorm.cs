@@ -40,8 +40,7 @@ public class EnemyKilledWorm : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

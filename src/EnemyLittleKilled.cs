@@ -36,8 +36,7 @@ public class EnemyLittleKilled : MonoBehaviour
 			this.enemy.animation.Play("Die");
 			this.particellarenemico.particleEmitter.emit = true;
 			// Disabling the box collider prevents repeated enter events and repeated audio.
-			object component = this.boxcolliderenemy.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", false);
+			RuntimeServices.SetProperty(this.boxcolliderenemy.GetComponent("BoxCollider"), "enabled", false);
 			this.boxcolliderenemy.audio.Play();
 			this.colpito = true;
 		}
@@ -45,8 +44,7 @@ public class EnemyLittleKilled : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.colpito == obj)
+		if (this.colpito)
 		{
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)

@@ -37,11 +37,9 @@ public class MainCameraChangeHeight : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (attivazione == obj)
+		if (attivazione)
 		{
-			object component = this.woodle.GetComponent("ThirdPersonCamera");
-			RuntimeServices.SetProperty(component, "height", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), this.spostamento));
+			RuntimeServices.SetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), this.spostamento));
 			// The check comes after the subtraction, so the final height can undershoot altezza by
 			// up to one step.
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), this.altezza)))

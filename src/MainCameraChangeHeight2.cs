@@ -36,15 +36,13 @@ public class MainCameraChangeHeight2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool obj = true;
 		// woodle is looked up by name every frame, so any value set in the inspector is replaced.
 		this.woodle = GameObject.Find("WoodlePrefab");
-		if (this.attivazione == obj)
+		if (this.attivazione)
 		{
-			object component = this.woodle.GetComponent("ThirdPersonCamera");
 			// The step is fixed at 0.05 and spostamento is not read, so going from 2 to 3 takes 20
 			// frames.
-			RuntimeServices.SetProperty(component, "height", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), 0.05f));
+			RuntimeServices.SetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), 0.05f));
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", UnityRuntimeServices.GetProperty(this.woodle.GetComponent("ThirdPersonCamera"), "height"), this.altezza)))
 			{
 				this.attivazione = false;

@@ -7,14 +7,13 @@ public class PausaAttiva : MonoBehaviour
     public bool attiva;
     public virtual void Update()
     {
-        bool vero = true;
         // GetButtonUp is true only in the frame the button is released.
         if (Input.GetButtonUp("StartTastiera") || Input.GetButtonUp("StartPad360"))
             if (!this.attiva)
                 this.attiva = true;
         // Shows the pause texture, freezes time and enables PausaDisattiva. Disabling itself hands
         // the start button over to that component.
-        if (this.attiva == vero)
+        if (this.attiva)
         {
             this.attiva = false;
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("Pausa"), "enabled", true);

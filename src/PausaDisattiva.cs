@@ -8,7 +8,6 @@ public class PausaDisattiva : MonoBehaviour
     public virtual void Update()
     {
         // Input polling ignores timeScale, so this still runs while the game is frozen at 0.
-        bool vero = true;
         if (Input.GetButtonUp("StartTastiera") || Input.GetButtonUp("StartPad360"))
             if (!this.attiva)
                 this.attiva = true;
@@ -22,7 +21,7 @@ public class PausaDisattiva : MonoBehaviour
         }
         // Reverses PausaAttiva: hides the texture, restores timeScale 1 and re-enables PausaAttiva
         // before disabling itself.
-        if (this.attiva == vero)
+        if (this.attiva)
         {
             this.attiva = false;
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.camera.GetComponent("Pausa"), "enabled", false);

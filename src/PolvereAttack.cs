@@ -12,10 +12,9 @@ public class PolvereAttack : MonoBehaviour
     public float timer;
     public virtual void Update()
     {
-        bool attivo = true;
         // tipoanimazione must name a clip on woodle's Animation, or the indexer returns null and
         // this line throws.
-        if (this.woodle.animation[this.tipoanimazione].enabled == attivo)
+        if (this.woodle.animation[this.tipoanimazione].enabled)
         {
             this.timer += Time.deltaTime;
             // Dust, trail and sound run only for the first lifeTime (0.5 s) of the clip.

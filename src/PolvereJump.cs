@@ -14,10 +14,9 @@ public class PolvereJump : MonoBehaviour
     public float timer;
     public virtual void Update()
     {
-        bool attivo = true;
         // tipoanimazione must name a clip on woodle's Animation. This script drives woodle's own
         // TrailRenderer.
-        if (this.woodle.animation[this.tipoanimazione].enabled == attivo)
+        if (this.woodle.animation[this.tipoanimazione].enabled)
         {
             this.timer += Time.deltaTime;
             if (!(this.timer > this.lifeTime))
@@ -31,10 +30,10 @@ public class PolvereJump : MonoBehaviour
                     this.suonorandom = UnityEngine.Random.Range(0F, 2F);
                 // Picks up to 1 enable suonojump and picks above 1 enable suonojump2. Both stay
                 // enabled for the rest of the 0.5 s.
-                if (!(this.suonorandom > 1F) && this.suonorandomboolean == attivo)
+                if (!(this.suonorandom > 1F) && this.suonorandomboolean)
                     Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonojump.GetComponent("AudioSource"), "enabled", true);
                 else
-                    if (!(this.suonorandom <= 1F) && this.suonorandomboolean == attivo)
+                    if (!(this.suonorandom <= 1F) && this.suonorandomboolean)
                         Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonojump2.GetComponent("AudioSource"), "enabled", true);
             }
             else

@@ -9,10 +9,9 @@ public class PolvereRun : MonoBehaviour
     public string tipoanimazione;
     public virtual void Update()
     {
-        bool attivo = true;
         // Dust and the run sound follow the named clip's enabled state every frame, with no delay
         // on start or stop.
-        if (this.woodle.animation[this.tipoanimazione].enabled == attivo)
+        if (this.woodle.animation[this.tipoanimazione].enabled)
         {
             this.polvere.particleEmitter.emit = true;
             Boo.Lang.Runtime.RuntimeServices.SetProperty(this.suonorun.GetComponent("AudioSource"), "enabled", true);

@@ -8,10 +8,9 @@ public class PunteggioParticles : MonoBehaviour
     public float timerberry;
     public virtual void Update()
     {
-        bool attivo = true;
         // Any burst switched on elsewhere is switched off after 0.5 s of emission. The timer
         // resets for the next burst.
-        if (this.particlespunteggio.particleEmitter.emit == attivo)
+        if (this.particlespunteggio.particleEmitter.emit)
         {
             this.timerberry += Time.deltaTime;
             if (!(this.timerberry < this.lifeTimeBerry))

@@ -24,10 +24,8 @@ public class RockEnemyArea : MonoBehaviour
 		if (otherObj.tag == "Player")
 		{
 			this.booleano = true;
-			object component = this.rockenemy.GetComponent("SmoothAvvicinamento");
-			RuntimeServices.SetProperty(component, "enabled", true);
-			object component2 = this.rockenemy.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component2, "enabled", true);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothAvvicinamento"), "enabled", true);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothLookAt"), "enabled", true);
 		}
 	}
 
@@ -40,10 +38,8 @@ public class RockEnemyArea : MonoBehaviour
 		if (otherObj.tag == "Player")
 		{
 			this.booleano = true;
-			object component = this.rockenemy.GetComponent("SmoothAvvicinamento");
-			RuntimeServices.SetProperty(component, "enabled", true);
-			object component2 = this.rockenemy.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component2, "enabled", true);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothAvvicinamento"), "enabled", true);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothLookAt"), "enabled", true);
 		}
 	}
 
@@ -55,10 +51,8 @@ public class RockEnemyArea : MonoBehaviour
 		if (otherObj.tag == "Player")
 		{
 			this.booleano = false;
-			object component = this.rockenemy.GetComponent("SmoothAvvicinamento");
-			RuntimeServices.SetProperty(component, "enabled", false);
-			object component2 = this.rockenemy.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component2, "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothAvvicinamento"), "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothLookAt"), "enabled", false);
 			this.rockenemyanimaz.animation.Play("Idle");
 		}
 	}

@@ -28,12 +28,9 @@ public class RockEnemyAreaFine : MonoBehaviour
 			this.booleano = true;
 			// Disabling the area's collider keeps RockEnemyArea from re-enabling the chase through
 			// OnTriggerStay.
-			object component = this.enemyarea.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", false);
-			object component2 = this.rockenemy.GetComponent("SmoothAvvicinamento");
-			RuntimeServices.SetProperty(component2, "enabled", false);
-			object component3 = this.rockenemy.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component3, "enabled", false);
+			RuntimeServices.SetProperty(this.enemyarea.GetComponent("BoxCollider"), "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothAvvicinamento"), "enabled", false);
+			RuntimeServices.SetProperty(this.rockenemy.GetComponent("SmoothLookAt"), "enabled", false);
 			this.rockenemyanimaz.animation.Play("Idle");
 		}
 	}
@@ -43,8 +40,7 @@ public class RockEnemyAreaFine : MonoBehaviour
 		if (otherObj.tag == "Player")
 		{
 			// Leaving restores the area trigger so the chase can start again.
-			object component = this.enemyarea.GetComponent("BoxCollider");
-			RuntimeServices.SetProperty(component, "enabled", true);
+			RuntimeServices.SetProperty(this.enemyarea.GetComponent("BoxCollider"), "enabled", true);
 		}
 	}
 

@@ -43,10 +43,8 @@ public class SnowManAttack : MonoBehaviour
 	{
 		if (otherObj.tag == "Player")
 		{
-			object component = this.snowman.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component, "enabled", true);
-			object component2 = this.snowman.GetComponent("PallaDiNeve");
-			RuntimeServices.SetProperty(component2, "enabled", true);
+			RuntimeServices.SetProperty(this.snowman.GetComponent("SmoothLookAt"), "enabled", true);
+			RuntimeServices.SetProperty(this.snowman.GetComponent("PallaDiNeve"), "enabled", true);
 			// Other snowman parts stop animating during the attack.
 			this.snowman4.animation.enabled = false;
 			this.snowman3.animation.enabled = false;
@@ -63,14 +61,11 @@ public class SnowManAttack : MonoBehaviour
 	{
 		if (otherObj.tag == "Player")
 		{
-			object component = this.snowman.GetComponent("SmoothLookAt");
-			RuntimeServices.SetProperty(component, "enabled", false);
-			object component2 = this.snowman.GetComponent("PallaDiNeve");
-			RuntimeServices.SetProperty(component2, "enabled", false);
+			RuntimeServices.SetProperty(this.snowman.GetComponent("SmoothLookAt"), "enabled", false);
+			RuntimeServices.SetProperty(this.snowman.GetComponent("PallaDiNeve"), "enabled", false);
 			// Resetting timer makes the next encounter wait a full interval before the first
 			// throw.
-			object component3 = this.snowman.GetComponent("PallaDiNeve");
-			RuntimeServices.SetProperty(component3, "timer", 0f);
+			RuntimeServices.SetProperty(this.snowman.GetComponent("PallaDiNeve"), "timer", 0f);
 			// Play with no name restarts the default clip.
 			this.snowman.animation.Play();
 			this.snowman3.animation.enabled = true;

@@ -47,37 +47,31 @@ public class WoodleHit : MonoBehaviour
 			this.woodleparticles.renderer.enabled = true;
 			this.assolvenza = GameObject.Find("Assolvenza");
 			this.assolvenza.renderer.enabled = true;
-			object component = this.assolvenza.GetComponent("BiancoAssolvenza");
-			RuntimeServices.SetProperty(component, "enabled", true);
+			RuntimeServices.SetProperty(this.assolvenza.GetComponent("BiancoAssolvenza"), "enabled", true);
 		}
 	}
 
 	public virtual void Update()
 	{
-		bool obj = true;
-		if (this.collisione == obj)
+		if (this.collisione)
 		{
 			this.woodle.animation.Play("DieWoodle");
 			// Control is disabled every frame during the knockback, so input cannot cancel the
 			// movement.
-			object component = this.woodle.GetComponent("ThirdPersonController");
-			RuntimeServices.SetProperty(component, "enabled", false);
-			Vector3 vector = new Vector3(0f, 0.2f, -0.6f);
+			RuntimeServices.SetProperty(this.woodle.GetComponent("ThirdPersonController"), "enabled", false);
 			// Local translation of (0, 0.2, -0.6)*8 per second, pushing back and up; over 1 second
 			// that is about 4.8 units back and 1.6 up.
-			this.woodle.transform.Translate(vector * 8f * Time.deltaTime);
+			this.woodle.transform.Translate(new Vector3(0f, 0.2f, -0.6f) * 8f * Time.deltaTime);
 			this.timer += Time.deltaTime;
 			if (this.timer >= this.lifeTime)
 			{
-				object component2 = this.woodle.GetComponent("ThirdPersonController");
-				RuntimeServices.SetProperty(component2, "enabled", true);
+				RuntimeServices.SetProperty(this.woodle.GetComponent("ThirdPersonController"), "enabled", true);
 				// Control is re-enabled before teleporting, in the same frame.
 				this.woodle.transform.position = new Vector3(this.woodleposizionx, this.woodleposiziony, this.woodleposizionz);
 				this.collisione = false;
 				this.woodleparticles.particleEmitter.emit = false;
 				this.woodleparticles.renderer.enabled = false;
-				object component3 = this.assolvenza.GetComponent("BiancoAssolvenza");
-				RuntimeServices.SetProperty(component3, "enabled", false);
+				RuntimeServices.SetProperty(this.assolvenza.GetComponent("BiancoAssolvenza"), "enabled", false);
 				this.assolvenza.renderer.enabled = false;
 				// Alpha is reset to 0 so the next hit starts the white fade from transparent.
 				Color color = this.assolvenza.renderer.material.color;
