@@ -19,10 +19,6 @@ public class AltarinoAttivaNextLevel : MonoBehaviour
 
 	public int variabile1;
 
-	public AltarinoAttivaNextLevel()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// GetInt returns an int, which is never null, so this branch always runs; a missing key

@@ -18,10 +18,6 @@ public class AltarinoAttivaNextLevel2 : MonoBehaviour
 
 	public int variabile2;
 
-	public AltarinoAttivaNextLevel2()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// A missing key reads as 0, and the comparison with null is always false.

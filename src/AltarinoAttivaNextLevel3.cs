@@ -18,10 +18,6 @@ public class AltarinoAttivaNextLevel3 : MonoBehaviour
 
 	public int variabile3;
 
-	public AltarinoAttivaNextLevel3()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// A missing key reads as 0, and the comparison with null is always false.

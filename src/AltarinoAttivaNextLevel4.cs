@@ -18,10 +18,6 @@ public class AltarinoAttivaNextLevel4 : MonoBehaviour
 
 	public int variabile4;
 
-	public AltarinoAttivaNextLevel4()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// A missing key reads as 0, and the comparison with null is always false.

@@ -13,10 +13,6 @@ public class AnimationSpeedUp : MonoBehaviour
 
 	public string tipoanimazione;
 
-	public AnimationSpeedUp()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// Integer speed only, so fractional rates need AnimationSpeedUp2.

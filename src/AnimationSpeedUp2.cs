@@ -13,10 +13,6 @@ public class AnimationSpeedUp2 : MonoBehaviour
 
 	public string tipoanimazione;
 
-	public AnimationSpeedUp2()
-	{
-	}
-
 	public virtual void Update()
 	{
 		this.nemico.animation[this.tipoanimazione].speed = this.velocitaanimaz;

@@ -23,10 +23,6 @@ public class MainCameraChangeHeight : MonoBehaviour
 
 	public bool attivazione;
 
-	public MainCameraChangeHeight()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider otherObj)
 	{
 		if (otherObj.tag == "Player")

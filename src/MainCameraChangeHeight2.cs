@@ -22,10 +22,6 @@ public class MainCameraChangeHeight2 : MonoBehaviour
 
 	public bool attivazione;
 
-	public MainCameraChangeHeight2()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider otherObj)
 	{
 		if (otherObj.tag == "Player")

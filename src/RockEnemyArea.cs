@@ -15,10 +15,6 @@ public class RockEnemyArea : MonoBehaviour
 
 	public bool booleano;
 
-	public RockEnemyArea()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider otherObj)
 	{
 		if (otherObj.tag == "Player")

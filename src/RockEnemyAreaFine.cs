@@ -17,10 +17,6 @@ public class RockEnemyAreaFine : MonoBehaviour
 
 	public bool booleano;
 
-	public RockEnemyAreaFine()
-	{
-	}
-
 	public virtual void OnTriggerStay(Collider otherObj)
 	{
 		if (otherObj.tag == "Player")

@@ -18,10 +18,6 @@ public class SnowManAttack : MonoBehaviour
 
 	public GameObject snowman4;
 
-	public SnowManAttack()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// Only snowman and snowman2 are kept upright; snowman3 and snowman4 are not touched here.
