@@ -25,9 +25,9 @@ public class DialogueFadeController : UnityEngine.MonoBehaviour
   			{	
    				// Steps per frame, not per second, so fade speed follows frame rate.
    				float alfa = dialogo2.renderer.material.color.a + 0.02f;
-   				UnityEngine.Color q = dialogo2.renderer.material.color;
-   				q.a = alfa;
-   				dialogo2.renderer.material.color = q; 
+   				UnityEngine.Color colore = dialogo2.renderer.material.color;
+   				colore.a = alfa;
+   				dialogo2.renderer.material.color = colore; 
    				assolvenza = checked(assolvenza + 1);
   			}
 		
@@ -41,9 +41,9 @@ public class DialogueFadeController : UnityEngine.MonoBehaviour
    				if(timer2 >= lifeTime2)
    				{
     				float alfa = dialogo2.renderer.material.color.a - 0.01f;
-    				UnityEngine.Color w = dialogo2.renderer.material.color;
-    				w.a = alfa;
-    				dialogo2.renderer.material.color = w; 
+    				UnityEngine.Color colore = dialogo2.renderer.material.color;
+    				colore.a = alfa;
+    				dialogo2.renderer.material.color = colore; 
    				}
 	
   				// Runs every frame once alpha is at or below 0.08, so these activations repeat

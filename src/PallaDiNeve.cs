@@ -25,9 +25,9 @@ public class PallaDiNeve : MonoBehaviour
 		this.timer += Time.deltaTime;
 		if (this.timer >= this.lifeTime)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, this.spawnpont.transform.position, Quaternion.identity);
+			Transform palla = (Transform)UnityEngine.Object.Instantiate(this.bullet, this.spawnpont.transform.position, Quaternion.identity);
 			// The force uses this object's forward direction, not the spawn point's.
-			transform.rigidbody.AddForce(this.transform.forward * 1000f);
+			palla.rigidbody.AddForce(this.transform.forward * 1000f);
 			this.timer = 0f;
 		}
 	}
