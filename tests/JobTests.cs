@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, numbered as there.
+// One test a job.
 public class JobTests : Scene
 {
 	[Fact]
-	public void J01_TitleScreenFadesThenLoadsLevelOne()
+	public void TitleScreenFadesThenLoadsLevelOne()
 	{
 		GameObject overlay = Obj("Overlay", typeof(Renderer));
 		SetAlpha(overlay, 0f);
@@ -25,7 +25,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J02_StartPausesAndResumesAndQuitsOnlyWhilePaused()
+	public void StartPausesAndResumesAndQuitsOnlyWhilePaused()
 	{
 		GameObject camera = Obj("Main Camera", typeof(Camera), typeof(Pausa), typeof(PausaAttiva), typeof(PausaDisattiva));
 		Pausa pausa = camera.GetComponent<Pausa>();
@@ -67,7 +67,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J03_BerriesRaiseTheScoreAndFlyIntoTheBackpack()
+	public void BerriesRaiseTheScoreAndFlyIntoTheBackpack()
 	{
 		GameObject backpack = Obj("Zainetto");
 		backpack.transform.localScale = new Vector3(0.0037f, 0.0037f, 0.0037f);
@@ -129,7 +129,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J04_BackpackPickupShowsTheCarriedBackpack()
+	public void BackpackPickupShowsTheCarriedBackpack()
 	{
 		GameObject pickup = Obj("Zaino");
 		GameObject carried = Obj("ZainoMesh", typeof(Renderer));
@@ -147,7 +147,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J05_LeafPickupArmsThePlayer()
+	public void LeafPickupArmsThePlayer()
 	{
 		GameObject leaf = Obj("FogliaArma");
 		GameObject inHand = Obj("FogliaInMano", typeof(Renderer));
@@ -171,7 +171,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J06_ShootFiresAlongForwardAtMostOncePerLifeTime()
+	public void ShootFiresAlongForwardAtMostOncePerLifeTime()
 	{
 		GameObject woodle = Obj("Woodle");
 		Animation animation = Clips(woodle, "Idle", "Attack");
@@ -208,7 +208,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J07_WaterDropIsCollected()
+	public void WaterDropIsCollected()
 	{
 		GameObject drop = Obj("Goccia");
 		GameObject follower = Obj("GocciaFollow", typeof(Renderer));
@@ -231,7 +231,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J08_AltarPlacesTheDropsFadesToWhiteAndLoadsTheLevel()
+	public void AltarPlacesTheDropsFadesToWhiteAndLoadsTheLevel()
 	{
 		GameObject altar = Obj("Altarino", typeof(AudioSource), typeof(BoxCollider));
 		Altarino script = altar.AddComponent<Altarino>();
@@ -277,7 +277,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J09_AltarReminderFadesInHoldsFadesAndReplays()
+	public void AltarReminderFadesInHoldsFadesAndReplays()
 	{
 		GameObject dialog = Obj("DialogoYouMustCollect", typeof(Renderer));
 		SetAlpha(dialog, 0f);
@@ -304,7 +304,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J10_AltarUnlocksTheNextLevelOnceTheDropsArePlaced()
+	public void AltarUnlocksTheNextLevelOnceTheDropsArePlaced()
 	{
 		GameObject[] drops = { Obj("Goccia1", typeof(Renderer)), Obj("Goccia2", typeof(Renderer)), Obj("Goccia3", typeof(Renderer)) };
 		ActivateLevels levels = Obj("ScriptAttivaLevel").AddComponent<ActivateLevels>();
@@ -332,7 +332,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J11_BulletKillsEachEnemyKindAndOnlyTheLittleOneDiesOfThePlayer()
+	public void BulletKillsEachEnemyKindAndOnlyTheLittleOneDiesOfThePlayer()
 	{
 		GameObject area = Obj("RockEnemyArea", typeof(BoxCollider));
 		GameObject chaser = Obj("RockEnemy", typeof(SmoothAvvicinamento));
@@ -370,7 +370,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J12_RockEnemyChasesInTheAreaAndIdlesInTheEndZone()
+	public void RockEnemyChasesInTheAreaAndIdlesInTheEndZone()
 	{
 		GameObject woodle = Obj("Woodle");
 		woodle.transform.position = new Vector3(10f, 0f, 0f);
@@ -422,7 +422,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J13_SnowmanThrowsSnowballsWhileThePlayerIsInRange()
+	public void SnowmanThrowsSnowballsWhileThePlayerIsInRange()
 	{
 		GameObject snowman = Obj("SnowMan", typeof(PallaDiNeve), typeof(SmoothLookAt));
 		snowman.transform.rotation = new Quaternion(0f, 0.70710677f, 0f, 0.70710677f);
@@ -475,7 +475,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J14_EnemyTouchKnocksThePlayerBackAndRespawnsThem()
+	public void EnemyTouchKnocksThePlayerBackAndRespawnsThem()
 	{
 		GameObject woodle = Obj("Woodle", typeof(ThirdPersonController));
 		Animation animation = Clips(woodle, "Idle", "DieWoodle");
@@ -514,7 +514,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J15_BulletFadesTheHitTextInForLifeTime()
+	public void BulletFadesTheHitTextInForLifeTime()
 	{
 		GameObject text = Obj("WhyHitting", typeof(Renderer));
 		SetAlpha(text, 0f);
@@ -531,7 +531,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J16_OpeningDialogueHandsControlToThePlayer()
+	public void OpeningDialogueHandsControlToThePlayer()
 	{
 		GameObject terra = Obj("TerraParticles", typeof(Renderer));
 		terra.renderer.enabled = false;
@@ -573,7 +573,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J17_CameraHeightGoesDownThenUpAndStops()
+	public void CameraHeightGoesDownThenUpAndStops()
 	{
 		GameObject woodle = Obj("WoodlePrefab", typeof(ThirdPersonCamera));
 		ThirdPersonCamera camera = woodle.GetComponent<ThirdPersonCamera>();
@@ -604,7 +604,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J18_DustAndSoundsFollowTheirClips()
+	public void DustAndSoundsFollowTheirClips()
 	{
 		GameObject woodle = Obj("Woodle", typeof(TrailRenderer));
 		Animation animation = Clips(woodle, "Idle", "Run", "Jump", "Attack");
@@ -655,7 +655,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J19_BushShakesOnThePlayersTouch()
+	public void BushShakesOnThePlayersTouch()
 	{
 		GameObject bush = Obj("Cespuglio");
 		Animation animation = Clips(bush, "Cespuglio");
@@ -677,7 +677,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J20_TreeBlinks()
+	public void TreeBlinks()
 	{
 		GameObject tree = Obj("WoodleTree", typeof(Renderer));
 		OcchiChiusi script = tree.AddComponent<OcchiChiusi>();
@@ -696,7 +696,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J21_ClipsRunAtTheirSpeedAndTheStartClipPlays()
+	public void ClipsRunAtTheirSpeedAndTheStartClipPlays()
 	{
 		GameObject enemy = Obj("Nemico");
 		Animation animation = Clips(enemy, "Idle", "Walk", "Run");
@@ -720,7 +720,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J22_CableCarCarriesWhateverEnters()
+	public void CableCarCarriesWhateverEnters()
 	{
 		GameObject car = Obj("Funivia", typeof(BoxCollider), typeof(TriggerFunivia));
 		car.transform.position = new Vector3(0f, 10f, 0f);
@@ -738,7 +738,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J23_TexturesScrollAlongYAndX()
+	public void TexturesScrollAlongYAndX()
 	{
 		GameObject water = Obj("Acqua", typeof(Renderer), typeof(UVAnimation));
 		GameObject cloud = Obj("Nuvole", typeof(Renderer), typeof(UVAnimationX));
@@ -751,7 +751,7 @@ public class JobTests : Scene
 	}
 
 	[Fact]
-	public void J24_FollowerStandsAtItsTargetAndFacesItsWay()
+	public void FollowerStandsAtItsTargetAndFacesItsWay()
 	{
 		GameObject target = Obj("Target");
 		target.transform.position = new Vector3(1f, 2f, 3f);
